@@ -1,0 +1,63 @@
+namespace AudienceNetwork
+{
+    /// <summary>
+    /// The values are explicit, so reordering members keeps their numbers.
+    /// </summary>
+    public enum AdPosition
+    {
+        CUSTOM = 0,
+        TOP = 1,
+        BOTTOM = 2
+    }
+
+    public enum AdSize
+    {
+        BANNER_HEIGHT_50 = 0,
+        BANNER_HEIGHT_90 = 1,
+        RECTANGLE_HEIGHT_250 = 2
+    }
+
+    /// <summary>
+    /// Each ad format has public callbacks with and without an error string. Each also has internal
+    /// ones that take an int uniqueId first.
+    /// </summary>
+    public delegate void FBAdViewBridgeCallback();
+    public delegate void FBAdViewBridgeErrorCallback(string error);
+    internal delegate void FBAdViewBridgeErrorExternalCallback(int uniqueId, string error);
+    internal delegate void FBAdViewBridgeExternalCallback(int uniqueId);
+
+    public delegate void FBInterstitialAdBridgeCallback();
+    public delegate void FBInterstitialAdBridgeErrorCallback(string error);
+    internal delegate void FBInterstitialAdBridgeErrorExternalCallback(int uniqueId, string error);
+    internal delegate void FBInterstitialAdBridgeExternalCallback(int uniqueId);
+
+    public delegate void FBNativeAdBridgeCallback();
+    public delegate void FBNativeAdBridgeErrorCallback(string error);
+    internal delegate void FBNativeAdBridgeErrorExternalCallback(int uniqueId, string error);
+    internal delegate void FBNativeAdBridgeExternalCallback(int uniqueId);
+
+    public delegate void FBRewardedVideoAdBridgeCallback();
+    public delegate void FBRewardedVideoAdBridgeErrorCallback(string error);
+    internal delegate void FBRewardedVideoAdBridgeErrorExternalCallback(int uniqueId, string error);
+    internal delegate void FBRewardedVideoAdBridgeExternalCallback(int uniqueId);
+
+    /// <summary>
+    /// This is internal, so only this assembly can implement or call these settings.
+    /// </summary>
+    internal interface IAdSettingsBridge
+    {
+        void addTestDevice(string deviceID);
+        void setUrlPrefix(string urlPrefix);
+        void setIsChildDirected(bool childDirected);
+        string getBidderToken();
+    }
+
+    /// <summary>
+    /// The values are explicit, so NativeAd stays 0 and NativeBannerAd stays 1.
+    /// </summary>
+    internal enum NativeAdType
+    {
+        NativeAd = 0,
+        NativeBannerAd = 1
+    }
+}
