@@ -62,12 +62,11 @@ public class Activity : MonoBehaviour
     
 
     /// <summary>
-    /// The award is a fixed 1000 added to the saved cash, not the Cash field, and it is added again
-    /// on every call.
+    /// The activity's Cash is added to the saved cash, again on every call.
     /// </summary>
     public void ActivityComplete()
     {
-        PlayerPrefsManager.CashPref += 1000;
+        PlayerPrefsManager.CashPref += Cash;
         if (OnComplete != null)
         {
             OnComplete.Invoke();

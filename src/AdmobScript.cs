@@ -41,6 +41,8 @@ public class AdmobScript : MonoBehaviour {
 	public void initAdmob()
 	{
 		RequestInterstitial ();
+		reward = RewardBasedVideoAd.Instance;
+		RequestRewardBasedVideo ();
 	}
 
 	public void showInterstitial()
@@ -59,7 +61,7 @@ public class AdmobScript : MonoBehaviour {
 	public static void InitBannerTopLeft()
 	{
 		string adUnitId = AddIds.AdmobBannerId;
-		bannerView = new BannerView(adUnitId, AdSize.MediumRectangle, AdPosition.TopRight);
+		bannerView = new BannerView(adUnitId, AdSize.MediumRectangle, AdPosition.TopLeft);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
 		bannerView.Show();

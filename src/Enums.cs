@@ -5,7 +5,7 @@ public enum MissionType {Loading, Unloading, None }
 
 public enum DepartureStages { Honking, Arguing, Threatening}
 
-public enum Environment  { City, Airport, UAE_City, UAE_Desert, Desert, Farm, Japan, Japan_City, Japan_Farm, Greece}
+public enum EnvironmentType  { City, Airport, UAE_City, UAE_Desert, Desert, Farm, Japan, Japan_City, Japan_Farm, Greece}
 
 
 /// <summary>

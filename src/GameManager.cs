@@ -194,10 +194,9 @@ public class GameManager : MonoBehaviour
     public void ActivityComplete()
     {
         winpanal.SetActive(true);
-        // x adds up within the scene, and its full running value is added to CashPref each time.
-        // Two completions add 200 and then 400, so 600 is saved in total.
+        // x adds up within the scene for the screen; CashPref gets the 200 just earned.
         x = x + 200;
-        PlayerPrefsManager.CashPref = PlayerPrefsManager.CashPref + x;
+        PlayerPrefsManager.CashPref = PlayerPrefsManager.CashPref + 200;
         CashText.text = x.ToString();
         // The next activity unlocks only when the one just played is the newest unlocked, and the
         // count stops at 9.
@@ -215,7 +214,7 @@ public class GameManager : MonoBehaviour
     {
         GetComponent<MyTimer>().enabled = false;
         x = x + 200;
-        PlayerPrefsManager.CashPref = PlayerPrefsManager.CashPref + x;
+        PlayerPrefsManager.CashPref = PlayerPrefsManager.CashPref + 200;
         CashText.text = x.ToString();
         // Moves to the next activity, and reaching 9 wraps back to 0, so activities 0 to 8 cycle.
         // Init then reloads with the new activity.
@@ -246,6 +245,7 @@ public class GameManager : MonoBehaviour
     public void PausePanalSetting()
     {
         PausePana.SetActive(true);
+        Time.timeScale = 0;
         try { AddsCalling.Show_Rewarded_Ads(); } catch { }
     }
 
