@@ -176,7 +176,7 @@ namespace UnityEngine
         internal static MethodInfo Find(Type type, string name, int parameters)
         {
             if (!methods.TryGetValue((type, name, parameters), out MethodInfo method))
-                methods[(type, name, parameters)] = method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                methods[(type, name, parameters)] = method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                     .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == parameters);
             return method;
         }

@@ -12,7 +12,7 @@ namespace UnityEngine
         internal bool destroyed;
 
         /// <summary>False when the reference is null or the object was destroyed.</summary>
-        public static implicit operator bool(Object target) => target != null && !target.destroyed;
+        public static implicit operator bool(Object target) => target != null && !(target is Component c ? c.gameObject : target).destroyed;
 
         public static void DontDestroyOnLoad(Object target) => Engine.Root((GameObject)target).scene = null;
 
