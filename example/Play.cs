@@ -62,8 +62,8 @@ public class Play
         GameObject target = words.Length > 1 ? Find(words[1]) : null;
         switch (words[0])
         {
-            case "wait":
-                for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / FrameTime); i > 0; i--) Engine.Frame(FrameTime);
+            case "wait" when words.Length > 1 && Argument(words[1]) is float seconds:
+                for (int i = (int)Math.Round(seconds / FrameTime); i > 0; i--) Engine.Frame(FrameTime);
                 return;
             case "click":
                 Engine.Click(string.Join(" ", words.Skip(1)));
@@ -71,8 +71,8 @@ public class Play
             case "call" when target != null && words.Length > 2:
                 target.SendMessage(words[2], words.Skip(3).Select(Argument).ToArray());
                 break;
-            case "enter" when target != null:
-            case "exit" when target != null:
+            case "enter" when target && GameManager.instance:
+            case "exit" when target && GameManager.instance:
                 target.SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", GameManager.instance.Player.GetComponent<Collider>());
                 break;
             default:

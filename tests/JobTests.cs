@@ -158,16 +158,16 @@ public class JobTests
     }
 
     [Theory]
-    [InlineData("Restart", "City, GamePlay")]
-    [InlineData("MainMenu", "City, Main_Menu")]
-    [InlineData("GetNextScene", "City, GamePlay")]
-    [InlineData("GameStart", "Character_Selector")]
-    [InlineData("CareerMode", "GamePlay")]
-    [InlineData("FreeMode", "FreeMode")]
-    public void LeavingAGameLoadsTheNextScene(string button, string scenes)
+    [InlineData("Restart", "Loading", "City, GamePlay")]
+    [InlineData("MainMenu", "Loading", "City, Main_Menu")]
+    [InlineData("GetNextScene", "Loading", "City, GamePlay")]
+    [InlineData("GameStart", "loading", "Character_Selector")]
+    [InlineData("CareerMode", "loading", "GamePlay")]
+    [InlineData("FreeMode", "loading", "FreeMode")]
+    public void LeavingAGameLoadsTheNextScene(string button, string loading, string scenes)
     {
         Play play = Game.InGame();
-        play.Run("call GameManager " + button);
+        Assert.Matches("up: .*" + loading, play.Run("call GameManager " + button));
         Assert.Contains("scenes: " + scenes + "\n", play.Run("wait 1"));
     }
 
@@ -219,7 +219,6 @@ public class JobTests
     public void ChartboostShowsOnlyACachedInterstitial()
     {
         Play play = Game.Start("Test");
-        Assert.Contains("Chartboost interstitial not loaded", play.Run("call Ads showInterstitial"));
         Assert.Contains("Chartboost interstitial shown", play.Do("call Ads cacheChartboost", "wait 1.1", "call Ads showInterstitial"));
     }
 

@@ -67,16 +67,19 @@ namespace UnityEngine
         /// </summary>
         public void SendMessage(string methodName, params object[] values)
         {
+            bool received = false;
             foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
             {
                 var method = Engine.Find(script.GetType(), methodName, values.Length);
                 if (method == null) continue;
+                received = true;
                 object[] args = values.Zip(method.GetParameters(), (value, parameter) =>
                     value is System.IConvertible && !parameter.ParameterType.IsInstanceOfType(value)
                         ? System.Convert.ChangeType(value, parameter.ParameterType, System.Globalization.CultureInfo.InvariantCulture)
                         : value).ToArray();
                 if (Engine.Invoke(script, method, args) is IEnumerator routine) script.StartCoroutine(routine);
             }
+            if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
     }
 
