@@ -78,9 +78,9 @@ public class AdmobScript : MonoBehaviour {
 	public static void InitBannerTopCenter()
 	{
 		string adUnitId = AddIds.AdmobBannerId;
-        // The "banner" preference picks SmartBanner when it is 1 and the standard Banner size when
-        // it is 2.
-        if (PlayerPrefs.GetInt("banner") == 1)
+        // The "banner" preference picks the standard Banner size when it is 2 and SmartBanner
+        // otherwise.
+        if (PlayerPrefs.GetInt("banner") != 2)
         {
             bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
         }
@@ -188,13 +188,14 @@ public class AdmobScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Hides only when a banner is marked as shown, then clears the flag so repeated calls do
-	/// nothing.
+	/// Hides and releases the banner only when one is marked as shown, then clears the flag so
+	/// repeated calls do nothing.
 	/// </summary>
 	public static void Hidee()
 	{
 		if(PlayerPrefs.GetInt("PAK")==1){
 			bannerView.Hide();
+			bannerView.Destroy();
 			PlayerPrefs.SetInt("PAK", 0);
 		}
 	}
@@ -299,6 +300,7 @@ public class AdmobScript : MonoBehaviour {
 	void _interstitial_OnAdClosed(object sender, EventArgs e)
 	{
 		Debug.Log (GetType ().ToString () + "- OnCloseAd() was fired ");
+		((InterstitialAd)sender).Destroy();
 	}
 	void _interstitial_OnAdFailedToLoad(object sender, AdFailedToLoadEventArgs e)
 	{

@@ -51,13 +51,13 @@ public class LevelComplete : MonoBehaviour
     IEnumerator increasing()
     {
         bool WinningSound = false;
-        while (Parking_slider.value <= 1)
+        while (Parking_slider.value < 1)
         {
 			yield return new WaitForSeconds(0.1f);
 			Parking_slider.value += 0.04f;
             Parking_slider.gameObject.SetActive(true);
-            // The slider clamps its value to its range, so the value lands exactly on 1. The
-            // condition stays true at 1, so the flag keeps the trigger event to a single call.
+            // The slider clamps its value to its range, so the value lands exactly on 1 and the
+            // loop ends after this tick.
             if(Parking_slider.value == 1 && !WinningSound)
             {
                 GetComponent<DepartureTrigger>().PlayPlayerTriggerEvent();   

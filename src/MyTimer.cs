@@ -41,8 +41,8 @@ public class MyTimer : MonoBehaviour
 
         // Shows whole minutes plus rounded, unpadded seconds: 75.6 shows "1:16" and 65 shows
         // "1:5".
-        string minutes = ((int)textCount / (60)).ToString();
-        string seconds = (textCount % 60).ToString("f0");
+        string minutes = (Mathf.RoundToInt(textCount) / (60)).ToString();
+        string seconds = (Mathf.RoundToInt(textCount) % 60).ToString();
 
 
         timerText.text = textCount.ToString("f0");

@@ -88,6 +88,8 @@ public class JobTests
         Assert.Contains("ParkingSlider 0.40", play.Do("enter Pickup0", "wait 1"));
         Assert.DoesNotContain("pnl", play.Run("wait 1.3"));
         Assert.Contains("up: Scene, pnl", play.Run("wait 0.3"));
+        play.Do("call GameManager OK", "enter Drop0", "wait 3");
+        Assert.DoesNotContain("ParkingSlider", play.Run("wait 0.2"));
     }
 
     [Fact]

@@ -98,6 +98,7 @@ public class RuleTests
         Assert.Contains("Bottom hidden", play.Run("call Ads Hidee"));
         Assert.Equal(0, PlayerPrefs.GetInt("PAK"));
         Assert.DoesNotContain("hidden", play.Run("call Ads Hidee"));
+        Assert.Contains("SmartBanner banner at Top shown", play.Run("call Ads BannerTC"));
     }
 
     [Fact]

@@ -63,6 +63,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => Debug.Log(banner + " requested");
         public void Show() => Debug.Log(banner + " shown");
         public void Hide() => Debug.Log(banner + " hidden");
+        public void Destroy() => Debug.Log(banner + " destroyed");
     }
 
     public class InterstitialAd
@@ -80,6 +81,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) => ad.Load();
         public bool IsLoaded() => ad.IsLoaded();
+        public void Destroy() => Debug.Log("AdMob interstitial destroyed");
 
         public void Show()
         {

@@ -114,6 +114,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp01(float value) => Math.Clamp(value, 0, 1);
+        public static int RoundToInt(float value) => (int)Math.Round(value);
     }
 
     public static class Screen
