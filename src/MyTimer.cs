@@ -39,8 +39,8 @@ public class MyTimer : MonoBehaviour
         timetxt = textCount.ToString();
         textCount -= Time.deltaTime;
 
-        // Shows whole minutes plus rounded, unpadded seconds: 75.6 shows "1:16" and 65 shows
-        // "1:5".
+        // Shows the time rounded to whole seconds as minutes and unpadded seconds: 75.6 shows
+        // "1:16", 65 shows "1:5" and 119.7 shows "2:0".
         string minutes = (Mathf.RoundToInt(textCount) / (60)).ToString();
         string seconds = (Mathf.RoundToInt(textCount) % 60).ToString();
 
