@@ -22,7 +22,7 @@ public class GameManager : MonoBehaviour
     public GameObject Controls;
     
     public TextMeshProUGUI CashText;
-    int x = 0;
+    int sceneCash = 0;
     public Button pause;
     public GameObject games;
     public ArrowController Arrow;
@@ -35,7 +35,7 @@ public class GameManager : MonoBehaviour
     private UnityEngine.SceneManagement.Scene scene;
 
     public string FullText;
-    string cT;
+    string dialogueName;
     public float delay;
     public TextMeshProUGUI TX;
     public GameObject pnl;
@@ -72,7 +72,7 @@ public class GameManager : MonoBehaviour
         instance = this;
         Init();
         GetComponent<MyTimer>().enabled = false;
-        CashText.text = x.ToString();
+        CashText.text = sceneCash.ToString();
 
         // Must be set before GetDistance, which reads it.
         dummypositioncharacter = PlayerPrefsManager.CharacterPref;
@@ -138,7 +138,7 @@ public class GameManager : MonoBehaviour
 
     private System.Collections.IEnumerator texttobe(string firstname, string Destination,string currentText)
     {
-        cT = firstname;
+        dialogueName = firstname;
         FullText = firstname +" "+ currentText +" "+ Destination;
         // i runs up to FullText.Length inclusive, so the last step shows the whole text. For
         // example, "Hi go to Dock" has 13 characters, which takes 14 steps starting from an empty
@@ -155,16 +155,16 @@ public class GameManager : MonoBehaviour
     {
         pnl.SetActive(false);
         Controls.GetComponent<CanvasGroup>().alpha = 1;
-        Actget();
+        CompleteOnArrival();
         rb.isKinematic = false;
     }
     /// <summary>
     /// A dialogue whose first name is "Thanks" counts as the arrival. Pressing OK on it completes
     /// the activity.
     /// </summary>
-    private void Actget()
+    private void CompleteOnArrival()
     {
-        if (cT == "Thanks")
+        if (dialogueName == "Thanks")
             ActivityComplete();
     }
 
@@ -194,10 +194,10 @@ public class GameManager : MonoBehaviour
     public void ActivityComplete()
     {
         winpanal.SetActive(true);
-        // x adds up within the scene for the screen; CashPref gets the 200 just earned.
-        x = x + 200;
+        // sceneCash adds up within the scene for the screen; CashPref gets the 200 just earned.
+        sceneCash = sceneCash + 200;
         PlayerPrefsManager.CashPref = PlayerPrefsManager.CashPref + 200;
-        CashText.text = x.ToString();
+        CashText.text = sceneCash.ToString();
         // The next activity unlocks only when the one just played is the newest unlocked, and the
         // count stops at 9.
         if (PlayerPrefsManager.ActivityPref == PlayerPrefsManager.UnlockedActivityPref && PlayerPrefsManager.UnlockedActivityPref < 9)
@@ -213,9 +213,9 @@ public class GameManager : MonoBehaviour
     public void ActivityComplete2()
     {
         GetComponent<MyTimer>().enabled = false;
-        x = x + 200;
+        sceneCash = sceneCash + 200;
         PlayerPrefsManager.CashPref = PlayerPrefsManager.CashPref + 200;
-        CashText.text = x.ToString();
+        CashText.text = sceneCash.ToString();
         // Moves to the next activity, and reaching 9 wraps back to 0, so activities 0 to 8 cycle.
         // Init then reloads with the new activity.
         if (PlayerPrefsManager.ActivityPref < 9)
