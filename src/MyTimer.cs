@@ -4,12 +4,12 @@ using UnityEngine.UI;
 
 public class MyTimer : MonoBehaviour
 {
-    private float textCount = 10f;
+    private float timeLeft = 10f;
     public TextMeshProUGUI timerText;
     [HideInInspector]
     public int level;
     public float[] LevelTimes;
-    bool setval;
+    bool failureReported;
     public string timetxt;
     float maxValue;
     private GameManager _gameManager;
@@ -19,8 +19,8 @@ public class MyTimer : MonoBehaviour
         _gameManager = GameManager.instance;
         // The stored "Activity" int indexes LevelTimes and must be below its length.
         level = PlayerPrefs.GetInt("Activity");
-        textCount = LevelTimes[level];
-        maxValue = textCount;
+        timeLeft = LevelTimes[level];
+        maxValue = timeLeft;
         timerText.color = Color.yellow;
         
     }
@@ -29,30 +29,30 @@ public class MyTimer : MonoBehaviour
     {
         maxValue = time;
         timetxt = time.ToString();
-        textCount = time;
+        timeLeft = time;
     }
 
     void Update()
     {
         
         
-        timetxt = textCount.ToString();
-        textCount -= Time.deltaTime;
+        timetxt = timeLeft.ToString();
+        timeLeft -= Time.deltaTime;
 
         // Shows the time rounded to whole seconds as minutes and unpadded seconds: 75.6 shows
         // "1:16", 65 shows "1:5" and 119.7 shows "2:0".
-        string minutes = (Mathf.RoundToInt(textCount) / (60)).ToString();
-        string seconds = (Mathf.RoundToInt(textCount) % 60).ToString();
+        string minutes = (Mathf.RoundToInt(timeLeft) / 60).ToString();
+        string seconds = (Mathf.RoundToInt(timeLeft) % 60).ToString();
 
 
-        timerText.text = textCount.ToString("f0");
+        timerText.text = timeLeft.ToString("f0");
         timerText.text = minutes + ":" + seconds;
         // Below 10 seconds the text turns red.
-        if (textCount < 10)
+        if (timeLeft < 10)
         {
             timerText.color = Color.red;
         }
-        if (textCount <= 0)
+        if (timeLeft <= 0)
         {
             timerText.text = "0:0";
             checkTime();
@@ -64,16 +64,12 @@ public class MyTimer : MonoBehaviour
 
     public void checkTime()
     {
+        // Update calls this every frame once time is up, so failureReported limits ActivityFailed
+        // to one call.
+        if (!failureReported)
         {
-            // Update calls this every frame once time is up, so setval limits ActivityFailed to
-            // one call.
-            if (!setval)
-            {
-                setval = true;
-                GameManager.instance.ActivityFailed();
-            }
-
-
+            failureReported = true;
+            GameManager.instance.ActivityFailed();
         }
     }
     void resetcolor()
