@@ -49,10 +49,10 @@ public class Activity : MonoBehaviour
 
     public void ActivityComplete(float delay)
     {
-        StartCoroutine(OnComlpleteIEnumerator(delay));
+        StartCoroutine(OnCompleteIEnumerator(delay));
     }
 
-    IEnumerator OnComlpleteIEnumerator(float delay)
+    IEnumerator OnCompleteIEnumerator(float delay)
     {
         // Deactivating the object while waiting stops this coroutine, so completion never happens.
         yield return new WaitForSeconds(delay);

@@ -11,10 +11,10 @@ public class More : MonoBehaviour
 	/// <summary>
 	/// The credit lands 0.5 s after the call, and then the label shows the new total.
 	/// </summary>
-	IEnumerator giveReward(int c)
+	IEnumerator giveReward(int cash)
 	{
 		yield return new WaitForSeconds(0.5f);
-		PlayerPrefsManager.CashPref += c;
+		PlayerPrefsManager.CashPref += cash;
 		tx.text = PlayerPrefsManager.CashPref.ToString();
 	}
 	public void Start()
