@@ -84,7 +84,7 @@ public class AdmobScript : MonoBehaviour {
         {
             bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
         }
-        else if (PlayerPrefs.GetInt("banner") == 2)
+        else
         {
             bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
         }
